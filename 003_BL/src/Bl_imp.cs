@@ -10,8 +10,8 @@ using GoogleMapsApi.Entities.Directions.Request;
 namespace BL
 {
     /// <summary>
-    /// Business layer over the DAL; several query methods append into instance-level lists that are
-    /// never cleared, so repeated calls on the same instance return accumulated results.
+    /// Business layer over the DAL; each query method starts its instance-level result list anew,
+    /// so every call returns its own results only.
     /// </summary>
     public class Bl_imp : IBL
     {
@@ -371,6 +371,7 @@ namespace BL
 
         public List<Nanny> findThe_5_Nannies(List<Nanny> n, Mother m, Child ch)
         {
+            the_5_nannies = new List<Nanny>();
             int count = 0;
             foreach (Nanny nanny in DataSource.nannies)
             {
@@ -401,8 +402,6 @@ namespace BL
                     }
                     if (flagToPay)
                     {
-                        // Appends to a field list, so results from earlier calls remain and the
-                        // five-per-call cap applies only to new additions.
                         the_5_nannies.Add(nanny);
                         count++;
                     }
@@ -450,9 +449,10 @@ namespace BL
 
         public List<Child> getChildrenWithoutNanny()
         {
+            children_without_nanny = new List<Child>();
             foreach (Child c in DataSource.children)
             {
-                // Children with no contracts; results accumulate in a field list across calls.
+                // Children with no contracts.
                 if (c.NumOfConracts == 0)
                 {
                     children_without_nanny.Add(c);
@@ -463,6 +463,7 @@ namespace BL
 
         public List<Nanny> nannies_daysOf_as_MinistryOfEconomy(List<Nanny> n)
         {
+            nannies_daysOf_asMinistryOfEconomy = new List<Nanny>();
             foreach (Nanny nanny in DataSource.nannies)
             {
                 if (nanny.DaysOff)
@@ -476,6 +477,7 @@ namespace BL
         #region each contract by condition
         public List<Contract> GetContractsByCondition(someDelegate a)
         {
+            AllContractsAsDemand = new List<Contract>();
             IEnumerable<Contract> v =
                 from contract in DataSource.contracts
                 where a(contract)
@@ -484,8 +486,6 @@ namespace BL
             {
                 AllContractsAsDemand.Add(c);
             }
-            // Returns the accumulated field list, not a fresh one, so matches from earlier calls
-            // are included.
             List<Contract> alll = AllContractsAsDemand;
             return alll;
         }
