@@ -378,9 +378,8 @@ namespace BE
             perHour = perHour1;
             salaryPerHour = salaryPerHour1;
             salaryPerMonth = salaryPerMonth1;
-            // Written to the field rather than the property, so the ministry label keeps its empty
-            // initial value.
-            daysOff = daysOff1;
+            // Set through the property, so the ministry label follows it.
+            DaysOff = daysOff1;
             // Set through the property; it is a plain setter, so the effect matches assigning the
             // field directly.
             YearsOfExperience = yearsOfExperience1;
@@ -432,8 +431,8 @@ namespace BE
             perHour = false;
             salaryPerHour = 0;
             salaryPerMonth = 0;
-            // Field assignment again, so the label stays empty for a default nanny too.
-            daysOff = false;
+            // Through the property again, so a default nanny is labelled minstryOfEducation.
+            DaysOff = false;
             isFoodGiven = false;
             // Six entries are allocated, matching the full constructor, so ToString's indexing
             // from 0 to 5 works.

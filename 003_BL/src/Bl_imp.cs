@@ -177,65 +177,21 @@ namespace BL
                 int ChiKEY = co.ChildId;
                 Child ch = GetChild(co.ChildId);
                 Mother mother = GetMother(ch.MotherId);
-                // The age checks compare year, month and day fields separately; the distance is
-                // computed before the DAL add, so a failed directions query stops the contract
-                // from being stored.
-                if (toDay.Year - ch.B_Day.Year >= 0)
-                {
-                    if (toDay.Month - ch.B_Day.Month >= 3)
-                    {
-                        if (toDay.Day - ch.B_Day.Day >= 0)
-                        {
-
-                            // The optional address takes priority; an empty string falls back to
-                            // the main address.
-                            if (mother.OptionalAddress != "")
-                                co.Distance = CalculateDistance(mother.OptionalAddress, nanny.Adderss);   // מציאת המרחק בין המטפלת להורה של הילד.
-                            else
-                                co.Distance = CalculateDistance(mother.Address, nanny.Adderss);           // מציאת המרחק בין המטפלת להורה של הילד.
-
-                            dal.addContract(co);
-
-                        }
-                        else
-                            throw new Exception("THE CHILD IS TOO YUNG");
-                    }
-                    else
-                    {
-                        // Months since birth counting across a year boundary, e.g. born in
-                        // November, today February: 12 - 11 + 2 = 3.
-                        int Month = 12 - ch.B_Day.Month + toDay.Month;
-                        if (Month > 3)
-                        {
-                            if (mother.OptionalAddress != "")
-                                co.Distance = CalculateDistance(mother.OptionalAddress, nanny.Adderss);   // מציאת המרחק בין המטפלת להורה של הילד.
-                            else
-                                co.Distance = CalculateDistance(mother.Address, nanny.Adderss);           // מציאת המרחק בין המטפלת להורה של הילד.
-
-                            dal.addContract(co);
-                        }
-                        else
-                            if (Month == 3)
-                            {
-                                // With exactly three months counted, the distance is set only when
-                                // the day difference exceeds 3, but the contract is added in
-                                // either case.
-                                if (toDay.Day - ch.B_Day.Day > 3)
-                                {
-                                    if (mother.OptionalAddress != "")
-                                        co.Distance = CalculateDistance(mother.OptionalAddress, nanny.Adderss);   // מציאת המרחק בין המטפלת להורה של הילד.
-                                    else
-                                        co.Distance = CalculateDistance(mother.Address, nanny.Adderss);           // מציאת המרחק בין המטפלת להורה של הילד.
-                                }
-                                dal.addContract(co);
-                            }
-                            else
-                                throw new Exception("THE CHILD IS TOO YUNG");
-
-                    }
-                }
-                else
+                // The child must be at least three months old; the distance is computed before the
+                // DAL add, so a failed directions query stops the contract from being stored.
+                if (ch.B_Day.Date > toDay)
                     throw new Exception("PLEASE CHECK THE DATE, THE BABY'S AGE IS ILIGAL");
+                if (ch.B_Day.AddMonths(3) > toDay)
+                    throw new Exception("THE CHILD IS TOO YUNG");
+
+                // The optional address takes priority; an empty string falls back to
+                // the main address.
+                if (mother.OptionalAddress != "")
+                    co.Distance = CalculateDistance(mother.OptionalAddress, nanny.Adderss);   // מציאת המרחק בין המטפלת להורה של הילד.
+                else
+                    co.Distance = CalculateDistance(mother.Address, nanny.Adderss);           // מציאת המרחק בין המטפלת להורה של הילד.
+
+                dal.addContract(co);
             }
             else {
                 throw new Exception("THIS NANNY IS'NT AVELABALE");
@@ -298,12 +254,12 @@ namespace BL
                         minB = 60 - m.WorkingHours[i].EndTime.Minutes;
                         hoursA = m.WorkingHours[i].EndTime.Hours - m.WorkingHours[i].BeginingTime.Hours;
                         // Adds minutes per day: hour difference times 60 plus the end minutes
-                        // minus the start minutes; 08:30 to 12:15 gives 4 * 60 - (30 - 45) = 255.
-                        hoursPerDay += (hoursA * 60 - (minA - minB));
+                        // minus the start minutes; 08:30 to 12:15 gives 4 * 60 + (30 - 45) = 225.
+                        hoursPerDay += (hoursA * 60 + (minA - minB));
                     }
                 }
-                // Weekly minutes times 4 as a monthly figure.
-                toPay = hoursPerDay * 4;
+                // The month's hours (weekly minutes times 4, over 60) at the nanny's hourly salary.
+                toPay = hoursPerDay * 4 / 60.0 * n.SalaryPerHour;
             }
             else
             {
