@@ -315,11 +315,10 @@ namespace BL
                 {
                 }
             }
-            // properNannies is the caller's list and is not reassigned before this point, so these
-            // null checks only react to a null argument.
-            if (properNannies == null)
+            // When no nanny fits, up to five near matches are tried before giving up.
+            if (properNannies.Count == 0)
                 properNannies = findThe_5_Nannies(properNannies, m, ch);
-            if (properNannies == null)
+            if (properNannies.Count == 0)
                 throw new Exception("WE CANT FIND ANY PROPER NANNY. PLEASE UPDATE YOUR DEMANDS");
             else
                 return properNannies;
@@ -349,9 +348,7 @@ namespace BL
                             else { }
                         }
                     }
-                    // The extra 500 of budget tolerance is applied only to nannies that already
-                    // failed the day check.
-                    if(flagToPay==false)
+                    // A near match may cost up to 500 over the mother's budget.
                     if (m.MaxPayment + 500 < toPa)
                     {
                         flagToPay = false;
@@ -371,30 +368,18 @@ namespace BL
 
         public List<Nanny> find_closet_nannies(Mother m, List<Nanny> properNannies, Child ch)
         {
-            the_closest_nannies = findTheNannies(m, DataSource.nannies, ch);
+            the_closest_nannies = findTheNannies(m, properNannies, ch);
             if (the_closest_nannies != null)
             {
+                // As in addContract, the optional address takes priority over the main address.
+                string address = m.OptionalAddress != "" ? m.OptionalAddress : m.Address;
                 foreach (Nanny n in DataSource.nannies)
                 {
-                    if (m.OptionalAddress != "")
+                    // Nannies under 1.5 km away are added on top of the matches from
+                    // findTheNannies, each once.
+                    if (!the_closest_nannies.Contains(n) && CalculateDistance(address, n.Adderss) < 1.5)
                     {
-                        // Distance is compared against 1.5 in the unit returned by
-                        // CalculateDistance; nannies are added on top of the matches from
-                        // findTheNannies, so one can appear twice.
-                        if (CalculateDistance(m.OptionalAddress, n.Adderss) < 1.5)
-                        {
-                            the_closest_nannies.Add(n);
-                        }
-                        else
-                        {
-                            // The main address is tried only when an optional address exists and
-                            // the nanny is not close to it; mothers without an optional address
-                            // get no distance matches.
-                            if (CalculateDistance(m.Address, n.Adderss) < 1.5)
-                            {
-                                the_closest_nannies.Add(n);
-                            }
-                        }
+                        the_closest_nannies.Add(n);
                     }
                 }
                 return the_closest_nannies;
@@ -491,10 +476,9 @@ namespace BL
         //apuntaments groping by distance
         public IEnumerable<IGrouping<double, Contract>> contacs_by_distance(bool issort = false)
         {
-            // Divides the distance by 5 to form buckets; if Distance is an integer type this is
-            // integer division, so 0 to 4 fall in bucket 0 and 5 to 9 in bucket 1.
+            // Buckets of five: 0 to under 5 fall in bucket 0, 5 to under 10 in bucket 1.
             distanceContrate = from ass in DataSource.contracts
-                               group ass by ass.Distance/5;
+                               group ass by Math.Floor(ass.Distance/5);
             if (issort)
             {
                 distanceContrate = from x in distanceContrate
