@@ -29,6 +29,16 @@ namespace DAL
                 throw new Exception("THIS " + name + " DOES NOT EXIST");
             return index;
         }
+        /// <summary>
+        /// Removes the stored item with the same key and returns it; throws when there is none.
+        /// </summary>
+        private static T remove<T>(List<T> list, T item, Func<T, int> key, string name)
+        {
+            int index = indexOf(list, item, key, name);
+            T stored = list[index];
+            list.RemoveAt(index);
+            return stored;
+        }
         private static IEnumerable<T> getAll<T>(List<T> list, Func<T, bool> predicat)
         {
             if (predicat == null)
@@ -46,7 +56,7 @@ namespace DAL
         }
         public void deleteNanny(Nanny a)
         {
-            DataSource.nannies.RemoveAt(indexOf(DataSource.nannies, a, n => n.Id, "NANNY"));
+            remove(DataSource.nannies, a, n => n.Id, "NANNY");
         }
         public void updateNannyDtails(Nanny a)
         {
@@ -69,7 +79,7 @@ namespace DAL
         }
         public void deleteMother(Mother m)
         {
-            DataSource.mothers.RemoveAt(indexOf(DataSource.mothers, m, x => x.Id, "MOTHER"));
+            remove(DataSource.mothers, m, x => x.Id, "MOTHER");
         }
         public void updateMotherDtails(Mother m)
         {
@@ -91,9 +101,7 @@ namespace DAL
         }
         public void deleteChild(Child c)
         {
-            int index = indexOf(DataSource.children, c, x => x.Id, "CHILD");
-            Child stored = DataSource.children[index];
-            DataSource.children.RemoveAt(index);
+            Child stored = remove(DataSource.children, c, x => x.Id, "CHILD");
             Mother mother = DataSource.mothers.FirstOrDefault(m => m.Id == stored.MotherId);
             if (mother != null)
                 mother.ChildrenList.RemoveAll(x => x.Id == stored.Id);
@@ -124,9 +132,7 @@ namespace DAL
         }
         public void deleteContract(Contract co)
         {
-            int index = indexOf(DataSource.contracts, co, x => x.ContractNumber, "CONTRACT");
-            Contract stored = DataSource.contracts[index];
-            DataSource.contracts.RemoveAt(index);
+            Contract stored = remove(DataSource.contracts, co, x => x.ContractNumber, "CONTRACT");
             Nanny nanny = DataSource.nannies.FirstOrDefault(n => n.Id == stored.NannyId);
             if (nanny != null)
             {
