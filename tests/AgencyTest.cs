@@ -60,9 +60,12 @@ namespace Tests
                 Hours(new TimeSpan(8, 30, 0), new TimeSpan(12, 15, 0)), 3500, "", 1, 0);
         }
 
-        protected static Child NewChild(int id, int motherId, int ageInMonths = 12)
+        /// <summary>
+        /// A child of twelve months.
+        /// </summary>
+        protected static Child NewChild(int id, int motherId)
         {
-            return new Child(id, motherId, "Noa", DateTime.Today.AddMonths(-ageInMonths), false, "", "", Gender.female);
+            return new Child(id, motherId, "Noa", DateTime.Today.AddMonths(-12), false, "", "", Gender.female);
         }
 
         protected static Contract NewContract(int number, int nannyId, int childId)
