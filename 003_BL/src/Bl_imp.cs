@@ -167,15 +167,18 @@ namespace BL
         }
         public void addContract(Contract co)
         {
-            // A null nanny, child or mother here leads to a NullReferenceException rather than one
-            // of the explicit messages.
+            // A contract names a stored nanny and child; a missing one is refused by name.
             Nanny nanny = GetNanny(co.NannyId);
+            if (nanny == null)
+                throw new Exception("THIS NANNY DOES NOT EXIST");
             // Capacity check: the contract is refused once NumOfKids reaches MaxNumOfKids.
             if (nanny.NumOfKids < nanny.MaxNumOfKids)
             {
                 DateTime toDay = DateTime.Today;
                 int ChiKEY = co.ChildId;
                 Child ch = GetChild(co.ChildId);
+                if (ch == null)
+                    throw new Exception("THIS CHILD DOES NOT EXIST");
                 Mother mother = GetMother(ch.MotherId);
                 // The child must be at least three months old; the distance is computed before the
                 // DAL add, so a failed directions query stops the contract from being stored.
