@@ -24,8 +24,8 @@ namespace BL
         private List<Nanny> the_closest_nannies = new List<Nanny>();
         private List<Child> children_without_nanny = new List<Child>();
         private List<Contract> AllContractsAsDemand = new List<Contract>();
-        private IEnumerable<IGrouping<int, Nanny>> v;
-        private IEnumerable<IGrouping<double, Contract>> distanceContrate;
+        private IEnumerable<IGrouping<int, Nanny>> nanniesByAge;
+        private IEnumerable<IGrouping<double, Contract>> contractsByDistance;
         #region ctor
         public Bl_imp()
         {
@@ -175,7 +175,6 @@ namespace BL
             if (nanny.NumOfKids < nanny.MaxNumOfKids)
             {
                 DateTime toDay = DateTime.Today;
-                int ChiKEY = co.ChildId;
                 Child ch = GetChild(co.ChildId);
                 if (ch == null)
                     throw new Exception("THIS CHILD DOES NOT EXIST");
@@ -228,7 +227,6 @@ namespace BL
 
         #endregion
 
-        /****************************************************part 2***********************************************/
         #region algorithem
         public double toPay(Mother m, Nanny n, Child c)
         {
@@ -284,18 +282,18 @@ namespace BL
                 // hours fully cover the mother's hours on those days.
                 if (m.MaxPayment >= toPa)
                 {
-                    bool wody = true;
+                    bool suitable = true;
                     for (int i = 0; i < 6; i++)
                     {
                         if (m.OptionalDays[i])
                         {
                             if (!n.WorkingDays[i]) {
-                                wody = false;
+                                suitable = false;
                             }
                             else { }
                         }
                     }
-                    if (wody)
+                    if (suitable)
                     {
                         for (int i = 0; i < 6 ; i++)
                         {
@@ -303,9 +301,9 @@ namespace BL
                                 if (n.WorkingHours[i].BeginingTime <= m.WorkingHours[i].BeginingTime && n.WorkingHours[i].EndTime >= m.WorkingHours[i].EndTime)
                                 { }
                                 else
-                                    wody = false;
+                                    suitable = false;
                         }
-                        if (wody)
+                        if (suitable)
                         {
                             properNannies.Add(n);
                         }
@@ -422,16 +420,15 @@ namespace BL
         public List<Contract> GetContractsByCondition(someDelegate a)
         {
             AllContractsAsDemand = new List<Contract>();
-            IEnumerable<Contract> v =
+            IEnumerable<Contract> matchingContracts =
                 from contract in DataSource.contracts
                 where a(contract)
                 select contract;
-            foreach (Contract c in v)
+            foreach (Contract c in matchingContracts)
             {
                 AllContractsAsDemand.Add(c);
             }
-            List<Contract> alll = AllContractsAsDemand;
-            return alll;
+            return AllContractsAsDemand;
         }
         #endregion
 
@@ -439,16 +436,15 @@ namespace BL
         public int NunberOfContractsByCondition(someDelegate a)
         {
             int count = 0;
-            IEnumerable<Contract> v =
+            IEnumerable<Contract> matchingContracts =
                 from contract in DataSource.contracts
                 where a(contract)
                 select contract;
-            foreach (Contract c in v)
+            foreach (Contract c in matchingContracts)
             {
                 count++;
             }
-            int n = count;
-            return n;
+            return count;
         }
         #endregion
         #region grouping
@@ -458,38 +454,38 @@ namespace BL
 
             if (maxOrMin)
             {
-                v = from n in DataSource.nannies
-                    group n by n.MaxAge;
+                nanniesByAge = from n in DataSource.nannies
+                               group n by n.MaxAge;
             }
             else
                   if (maxOrMin == false)
             {
-                v = from n in DataSource.nannies
-                    group n by n.MinAge;
+                nanniesByAge = from n in DataSource.nannies
+                               group n by n.MinAge;
             }
             if (isSorted)
             {
-                v = from x in v
-                    orderby x.Key
-                    select x;
+                nanniesByAge = from x in nanniesByAge
+                               orderby x.Key
+                               select x;
 
             }
-            return v;
+            return nanniesByAge;
         }
         //apuntaments groping by distance
         public IEnumerable<IGrouping<double, Contract>> contacs_by_distance(bool issort = false)
         {
             // Buckets of five: 0 to under 5 fall in bucket 0, 5 to under 10 in bucket 1.
-            distanceContrate = from ass in DataSource.contracts
-                               group ass by Math.Floor(ass.Distance/5);
+            contractsByDistance = from co in DataSource.contracts
+                                  group co by Math.Floor(co.Distance/5);
             if (issort)
             {
-                distanceContrate = from x in distanceContrate
-                                   orderby x.Key
-                                   select x;
+                contractsByDistance = from x in contractsByDistance
+                                      orderby x.Key
+                                      select x;
             }
 
-            return distanceContrate;
+            return contractsByDistance;
         }
         #endregion
     }
