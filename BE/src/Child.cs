@@ -66,7 +66,7 @@ namespace BE
         /// <param name="specialNeedsDetails1">these are the special needs</param>
         /// <param name="comments1"> and a ccomment if the mother has any to say</param>
         public Child(int id1, int idMother, string Fname, DateTime b_day1,
-            bool specialNeeds1, string specialNeedsDetails1, string comments1,Gender f)
+            bool specialNeeds1, string specialNeedsDetails1, string comments1,Gender gender1)
         {
             // The full constructor leaves imageSource null and numOfConracts and ageOfChild at 0.
             // Only the empty constructor sets the image placeholder.
@@ -78,7 +78,7 @@ namespace BE
             specialNeedsDetails = specialNeedsDetails1;
             comments = comments1;
             // Assigned through the property so any logic added to the setter later also runs here.
-            ChildGender = f;
+            ChildGender = gender1;
         }
 
         /// <summary>
